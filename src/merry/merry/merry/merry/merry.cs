@@ -170,6 +170,7 @@ namespace merry
             if (GamePad.GetState(PlayerIndex.One).Buttons.Back == ButtonState.Pressed)
                 this.Exit();
 
+            engine.Update();
             keyboardStrate = Keyboard.GetState();
 
             if (keyboardStrate.IsKeyDown(Keys.Escape))
