@@ -16,7 +16,7 @@ namespace merry
         SpriteBatch spriteBatch;
         SpriteFont fontArial;
 
-        KeyboardState keyboardStrate;
+        KeyboardState keyboardState;
 
         AudioEngine engine;
         SoundBank soundBank;
@@ -172,13 +172,13 @@ namespace merry
                 this.Exit();
 
             engine.Update();
-            keyboardStrate = Keyboard.GetState();
+            keyboardState = Keyboard.GetState();
 
-            if (keyboardStrate.IsKeyDown(Keys.Escape))
+            if (keyboardState.IsKeyDown(Keys.Escape))
             {
                 this.Exit();
             }
-            if (keyboardStrate.IsKeyDown(Keys.Space))
+            if (keyboardState.IsKeyDown(Keys.Space))
             {
                 if (gamestatus == 1)
                 {
@@ -194,7 +194,7 @@ namespace merry
                     ballkun.Setball_v(1);
                 }
             }
-            if (keyboardStrate.IsKeyDown(Keys.S) && gamestatus == 3 && se_end.IsStopped)
+            if (keyboardState.IsKeyDown(Keys.S) && gamestatus == 3 && se_end.IsStopped)
             {
                 ballkun = new CBallkun();
                 gtimer = new CGTimer();
