@@ -305,7 +305,7 @@ namespace merry
                         break;
                 }
             }
-            int ichi = (int)(score.Getscore() % 10);
+            int ichi = score.Getscore() % 10;
             switch (ichi)
             {
                 case 0:
@@ -377,7 +377,7 @@ namespace merry
                 }
             }
 
-            int hi_ichi = (int)(hiscore.Gethiscore() % 10);
+            int hi_ichi = hiscore.Gethiscore() % 10;
             switch (hi_ichi)
             {
                 case 0:
